@@ -146,6 +146,7 @@ public class lvl6exercise : MonoBehaviour
         tempval = 0;
         playercharacter.GetComponent<Animator>().applyRootMotion = true;
         playercharacter.SetBool("pt1", true);
+        StartCoroutine(ptt());
     }
     public void but2()
     {
