@@ -242,24 +242,31 @@ public class ControllerTests : Play
         Host.Run(11f);
         Until(() => lvl8shooting.target2);
         Fire("target1");
-        Assert.True(lvl8shooting.target2);
-        Assert.Equal("0", range.points.text);
         Assert.Single(Host.FindAll<destroy>());
         Assert.Equal(3100f, Assert.Single(Host.FindAll<BulletScript>()).GetComponent<Rigidbody>().force.magnitude, 1f);
         Host.Run(0.1f);
         Assert.Empty(Host.FindAll<destroy>());
+        Assert.True(lvl8shooting.target2);
+        Assert.Equal("0", range.points.text);
         Host.Run(2f);
         Assert.Empty(Host.FindAll<BulletScript>());
 
+        Drag(1000);
+        Near(new Vector3(350, 50, 0), range.shootingcam.transform.eulerAngles);
+        Drag(-1000);
+        Near(new Vector3(10, 310, 0), range.shootingcam.transform.eulerAngles);
+    }
+
+    static void Drag(float offset)
+    {
         var center = new Vector2(640, 360);
         Host.Touch(TouchPhase.Began, center);
         Host.Frame();
-        for (int n = 0; n < 60; n++)
+        for (int n = 0; n < 120; n++)
         {
-            Host.Touch(TouchPhase.Moved, new Vector2(center.x + 1000, center.y + 1000));
+            Host.Touch(TouchPhase.Moved, new Vector2(center.x + offset, center.y + offset));
             Host.Frame();
         }
-        Near(new Vector3(350, 50, 0), range.shootingcam.transform.eulerAngles);
     }
 
     [Fact]

@@ -37,7 +37,6 @@ namespace UnityEngine
 
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezePositionY = 4,
         FreezePositionZ = 8,
     }

@@ -26,8 +26,6 @@ namespace UnityEngine
         }
 
         internal object Copy() => MemberwiseClone();
-
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
