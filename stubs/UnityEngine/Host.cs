@@ -220,8 +220,9 @@ namespace UnityEngine
 
         public static void Say(string message)
         {
-            if (collapse && repeats.ContainsKey(message ?? "")) { repeats[message ?? ""]++; return; }
-            if (collapse) repeats[message ?? ""] = 0;
+            message ??= "";
+            if (collapse && repeats.ContainsKey(message)) { repeats[message]++; return; }
+            if (collapse) repeats[message] = 0;
             Console.WriteLine(message);
         }
 
