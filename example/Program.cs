@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// Does the engine's part on the engine stand-in: starts in the main menu, loads the scene a script
@@ -141,6 +142,33 @@ public static class Program
     {
         GameManager gm = Host.Find<GameManager>();
         Console.WriteLine(gm == null ? $"[status] scene {scene}"
-            : $"[status] scene {scene}, Level {gm.Level}, timer {gm.timer.ToString("0.0", CultureInfo.InvariantCulture)}, win {gm.win}, damage {gm.damage}");
+            : $"[status] scene {scene}, Level {gm.Level}, timer {gm.timer.ToString("0.0", CultureInfo.InvariantCulture)}, win {gm.win}, damage {gm.damage}{Minigame()}");
+    }
+
+    // What the player sees of a minigame on the phone: the lit button, under the press that
+    // answers it, the flagged target, under the tag a hit takes, and the points text.
+    static string Minigame()
+    {
+        string seen = "";
+        foreach (MonoBehaviour b in Host.FindAll<MonoBehaviour>().Where(b => b.isActiveAndEnabled))
+        {
+            Type type = b.GetType();
+            for (int i = 1; i <= 4; i++)
+            {
+                if (type.GetField("pt" + i)?.GetValue(b) is Button button && button.colors.normalColor.Equals((Color)new Color32(75, 75, 75, 255)))
+                {
+                    seen += ", lit but" + i;
+                }
+                if (type.GetField("target" + i)?.GetValue(null) is true)
+                {
+                    seen += ", flagged target" + i;
+                }
+            }
+            if (type.GetField("points")?.GetValue(b) is Text points && !string.IsNullOrEmpty(points.text))
+            {
+                seen += ", points " + points.text;
+            }
+        }
+        return seen;
     }
 }

@@ -64,6 +64,16 @@ public static class Scenes
                 Child(part, "Marker").SetActive(false);
             }
         }
+        // The cut scenes of levels 3 and 4 carry their cameras, after the stage and the marker.
+        for (int i = 2; i < 4; i++)
+        {
+            GameObject cut = gm.levels[i].transform.GetChild(0).gameObject;
+            CutCamera<BackUpMove>(cut).Target = player.transform;
+            CutCamera<CamBack>(cut).target = player.transform;
+            CutCamera<TCam1>(cut);
+            CutCamera<TCam2Forward>(cut);
+            CutCamera<TCam2Backward>(cut);
+        }
 
         var registration = Wire(Controller<level1regestration>(gm, 1));
         registration.interviewseat.position = new Vector3(4, 0, 8);
@@ -147,6 +157,13 @@ public static class Scenes
     static T Controller<T>(GameManager gm, int level) where T : MonoBehaviour, new()
     {
         return Child(gm.levels[level - 1], typeof(T).Name).AddComponent<T>();
+    }
+
+    static T CutCamera<T>(GameObject cut) where T : MonoBehaviour, new()
+    {
+        GameObject camera = Child(cut, typeof(T).Name);
+        camera.AddComponent<Camera>();
+        return camera.AddComponent<T>();
     }
 
     // Fields named for a shared object get it (or its component of the field's type); the rest

@@ -39,7 +39,27 @@ public class SceneryTests : Play
     [Fact]
     public void CamerasFollowMoveTurnAndOrbit()
     {
-        GameManager gm = Level(5);
+        // Level 3's cut scene shows the cameras it carries, the player their target.
+        GameManager gm = Level(3);
+        var backUp = Host.Find<BackUpMove>();
+        backUp.transform.position = new Vector3(0, 0, -10);
+        var camBack = Host.Find<CamBack>();
+        camBack.transform.position = new Vector3(0, 0, -10);
+        Transform spin = Host.Find<TCam1>().transform, forward = Host.Find<TCam2Forward>().transform, backward = Host.Find<TCam2Backward>().transform;
+        spin.rotation = Quaternion.Euler(0, 0, 0);
+        Vector3 forwardStart = forward.position, backwardStart = backward.position;
+        Host.Run(2f);
+        Assert.Equal(-10f, backUp.transform.position.z, 0.01f);
+        Host.Run(1f);
+        Assert.True(backUp.transform.position.z < -10.4f && backUp.transform.position.z > -10.6f);
+        Assert.True(camBack.transform.position.x > 2.5f);
+        Vector3 toPlayer = Player.transform.position - camBack.transform.position;
+        Near(toPlayer, camBack.transform.forward * toPlayer.magnitude);
+        Assert.Equal(300f, spin.eulerAngles.y, 0.5f);
+        Near(new Vector3(0, 0, 3), forward.position - forwardStart);
+        Near(new Vector3(0, 0, -3), backward.position - backwardStart);
+
+        Until(() => gm.MainCamera.activeSelf);
         Transform main = gm.MainCamera.transform;
         Player.transform.position = new Vector3(5, 0, 0);
         Host.Frame();
@@ -50,28 +70,10 @@ public class SceneryTests : Play
         Host.Frame();
         Near(new Vector3(5, 3, -6), main.position);
 
-        var target = new GameObject("target").transform;
-        var backUp = new GameObject("backUp").AddComponent<BackUpMove>();
-        backUp.Target = target;
-        backUp.transform.position = new Vector3(0, 0, -10);
-        var camBack = new GameObject("camBack").AddComponent<CamBack>();
-        camBack.target = target;
-        camBack.transform.position = new Vector3(0, 0, -10);
-        var spin = new GameObject("spin").AddComponent<TCam1>();
-        var forward = new GameObject("forward").AddComponent<TCam2Forward>();
-        var backward = new GameObject("backward").AddComponent<TCam2Backward>();
         var orbit = new GameObject("orbit").AddComponent<SuccessCamera>();
         orbit.GM = gm;
         orbit.transform.position = new Vector3(9, 0, -4);
-        Host.Run(2f);
-        Assert.Equal(-10f, backUp.transform.position.z, 0.01f);
-        Host.Run(1f);
-        Assert.True(backUp.transform.position.z < -10.4f && backUp.transform.position.z > -10.6f);
-        Assert.True(camBack.transform.position.x > 2.5f);
-        Near(target.position - camBack.transform.position, camBack.transform.forward * (target.position - camBack.transform.position).magnitude);
-        Assert.Equal(300f, spin.transform.eulerAngles.y, 0.5f);
-        Near(new Vector3(0, 0, 3), forward.transform.position);
-        Near(new Vector3(0, 0, -3), backward.transform.position);
+        Host.Run(3f);
         Near(new Vector3(9 - 4 * MathF.Sin(MathF.PI * 2 / 3), 0, -4 * MathF.Cos(MathF.PI * 2 / 3)), orbit.transform.position);
     }
 
