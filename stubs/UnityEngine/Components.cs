@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f;
+        const float fieldOfView = 60f;
 
         // Perspective: position.z is the distance in front of the camera.
         public Vector3 ScreenToWorldPoint(Vector3 position)
