@@ -32,7 +32,7 @@ public class lvl5pt : MonoBehaviour
     /// Last pressed button as 0 to 2. Any other value can never match a round's pick, so it counts
     /// as a miss.
     /// </summary>
-    private int tempval = 2;
+    private int tempval = 3;
     private int lives = 3;
     private bool go = true;
     private bool camchange = true;

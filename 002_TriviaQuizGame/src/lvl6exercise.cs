@@ -33,7 +33,7 @@ public class lvl6exercise : MonoBehaviour
     /// <summary>
     /// Last pressed button as 0 to 3. The value 4 set after each round never matches a pick.
     /// </summary>
-    private int tempval = 2;
+    private int tempval = 4;
     private int lives = 3;
     private bool go = true;
     private bool camchange = true;

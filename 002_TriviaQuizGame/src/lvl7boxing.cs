@@ -17,7 +17,7 @@ public class lvl7boxing : MonoBehaviour
     /// Holds the index of the last button pressed, 0 to 3. It is set to 4 after every cycle, and 4
     /// never matches a flagged index, so a cycle with no press counts as a miss.
     /// </summary>
-    private int tempval = 2;
+    private int tempval = 4;
     public Camera ptcam1;
     public Camera ptcam2;
     public Button pt1;

@@ -52,7 +52,7 @@ public class mainmenu : MonoBehaviour {
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Exiitscreen();
         }

@@ -133,6 +133,5 @@ namespace UnityEngine
         internal static System.Random source = new System.Random();
         // The upper bound is exclusive, as Unity's integer Range.
         public static int Range(int min, int max) => source.Next(min, max);
-        public static float value => (float)source.NextDouble();
     }
 }

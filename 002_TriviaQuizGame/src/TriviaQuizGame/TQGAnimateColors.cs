@@ -99,7 +99,7 @@ namespace TriviaQuizGame
 			int itemColor = 0;
 
 			if (randomColor)
-				itemColor = Mathf.FloorToInt (Random.value * colorList.Length);
+				itemColor = Random.Range (0, colorList.Length);
 
 			if (GetComponent<TextMesh> ())
 				GetComponent<TextMesh> ().color = colorList[itemColor];
