@@ -124,7 +124,6 @@ namespace UnityEngine
         public const float Deg2Rad = MathF.PI / 180, Rad2Deg = 180 / MathF.PI;
         public static float Max(float a, float b) => Math.Max(a, b);
         public static int Min(int a, int b) => Math.Min(a, b);
-        public static int FloorToInt(float f) => (int)MathF.Floor(f);
         public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
     }
 
