@@ -22,7 +22,7 @@ public class Person : MonoBehaviour
     /// <summary>
     /// Set by a "fail" trigger; from then on Update re-applies the position freeze on every frame.
     /// </summary>
-    bool tempBool;
+    bool failed;
     public GameObject register;
     public GameObject player;
     /// <summary>
@@ -35,13 +35,13 @@ public class Person : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        tempBool = false;
+        failed = false;
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (tempBool)
+        if (failed)
         {
             // gameplay.count picks the active character child; its Rigidbody only exists after the
             // "fail" branch has added it.
@@ -123,7 +123,7 @@ public class Person : MonoBehaviour
             // on re-entry.
             other.gameObject.SetActive(false);
             GM.Character.transform.GetChild(gameplay.count).gameObject.AddComponent<Rigidbody>();
-            tempBool = true;
+            failed = true;
             GM.JoyStick.SetActive(false);
             GM.RunFast.SetActive(false);
 

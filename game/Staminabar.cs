@@ -18,11 +18,11 @@ public class Staminabar : MonoBehaviour
 
     public Animator player;
     public Button runn;
-    private int go;
+    private int speed;
 
  
     private float waitTime = 8f;
-    private bool a;
+    private bool decayStarted;
     // Start is called before the first frame update
     void Start()
     {
@@ -34,48 +34,48 @@ public class Staminabar : MonoBehaviour
     void Update()
     {
 
-        Debug.Log(go);
+        Debug.Log(speed);
         timer.SetActive(true);
 
-        if(go == 0)
+        if(speed == 0)
         {
-            startt = false;
+            tapped = false;
             player.SetBool("run", false);
         }
         else
         {
             player.SetBool("run", true);
         }
-        // Speed is in units per second. At go = 8 the player moves 8 units per second.
-        if(go >0 && go <= 8)
+        // Speed is in units per second. At speed = 8 the player moves 8 units per second.
+        if(speed >0 && speed <= 8)
         {
-            playermain.transform.Translate(Vector3.forward * go * Time.deltaTime);
+            playermain.transform.Translate(Vector3.forward * speed * Time.deltaTime);
         }
         if (staminabaar.fillAmount == 0)
         {
             player.SetBool("run", false);
             gamemanager.GetComponent<GameManager>().damage = true;
         }
-        if (startt == true && a == false)
+        if (tapped == true && decayStarted == false)
         {
             StartCoroutine(min());
-            a = true;
+            decayStarted = true;
         }
         // The bar refills at 1/8 per second, so one tap's 0.05 cost is regained in 0.4 s.
         staminabaar.fillAmount += 1.0f / waitTime * Time.deltaTime;
     }
     private float waitTime1 = 8f;
 
-    bool startt;
+    bool tapped;
     public void tapcont()
     {
-        // The cap at 7 before incrementing keeps go at 8 or less, matching the move range in
+        // The cap at 7 before incrementing keeps speed at 8 or less, matching the move range in
         // Update.
-        if (go <= 7)
+        if (speed <= 7)
         {
-            go += 1;
-            startt = true;
-            a = false;
+            speed += 1;
+            tapped = true;
+            decayStarted = false;
             staminabaar.fillAmount -= 0.05f;
         }
     }
@@ -83,7 +83,7 @@ public class Staminabar : MonoBehaviour
     public IEnumerator min()
     {
         yield return new WaitForSeconds(1.5f);
-        startt = false;
-        go -= 1;
+        tapped = false;
+        speed -= 1;
     }
 }

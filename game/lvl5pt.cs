@@ -22,8 +22,8 @@ public class lvl5pt : MonoBehaviour
     public Text Livess;
     public GameObject ptcont;
     private int winstatus;
-    private bool temp1;
-    private bool temp2;
+    private bool firstInterviewPlayed;
+    private bool secondInterviewPlayed;
     public AudioSource click;
     public AudioSource wrong;
     private bool switchoff;
@@ -32,9 +32,9 @@ public class lvl5pt : MonoBehaviour
     /// Last pressed button as 0 to 2. Any other value can never match a round's pick, so it counts
     /// as a miss.
     /// </summary>
-    private int tempval = 3;
+    private int pressedButton = 3;
     private int lives = 3;
-    private bool go = true;
+    private bool holdNextRound = true;
     private bool camchange = true;
     void Start()
     {
@@ -72,43 +72,43 @@ public class lvl5pt : MonoBehaviour
         {
             gamemanager.GetComponent<GameManager>().GUIOff();
         }
-        // The temp flags make each interview at 4 and 8 points play only once, even though Update
+        // These flags make each interview at 4 and 8 points play only once, even though Update
         // sees the same score on many frames.
         if(winstatus == 4)
         {
-            if (temp1 == false)
+            if (firstInterviewPlayed == false)
             {
                 gamemanager.GetComponent<GameManager>().lvl2interview(20);
-                temp1 = true;
+                firstInterviewPlayed = true;
             }
         }
 
         if (winstatus == 8)
         {
-            if (temp2 == false)
+            if (secondInterviewPlayed == false)
             {
                 gamemanager.GetComponent<GameManager>().lvl2interview(21);
-                temp2 = true;
+                secondInterviewPlayed = true;
             }
         }
         Livess.text = lives + "";
         points.text = winstatus + "";
-        // go false means the previous round has ended. go is set back to true in the same frame,
-        // so only one star coroutine runs at a time.
-        if (go == false)
+        // holdNextRound false means the previous round has ended. It is set back to true in the
+        // same frame, so only one star coroutine runs at a time.
+        if (holdNextRound == false)
         {
             StartCoroutine(star());
             gamemanager.GetComponent<GameManager>().GUIOff();
-            go = true;
+            holdNextRound = true;
         }
 
-        // cc sets camchange back to false when it finishes, so the two cameras keep taking turns
-        // every 4 seconds until lives run out.
+        // swapCameras sets camchange back to false when it finishes, so the two cameras keep taking
+        // turns every 4 seconds until lives run out.
         if(camchange == false)
         {
             if(lives>0)
             {
-                StartCoroutine(cc());
+                StartCoroutine(swapCameras());
                 camchange = true;
             }
         }
@@ -140,32 +140,32 @@ public class lvl5pt : MonoBehaviour
         camchange = false;
         player.transform.rotation = Quaternion.Euler(0, 0, 0);
         yield return new WaitForSeconds(2f);
-        go = false;
+        holdNextRound = false;
         gamemanager.GetComponent<GameManager>().st = true;
     }
 
     public void but1()
     {
-        tempval = 0;
+        pressedButton = 0;
     }
     public void but2()
     {
-        tempval = 1;
+        pressedButton = 1;
     }
     public void but3()
     {
-        tempval = 2;
+        pressedButton = 2;
     }
 
     /// <summary>
-    /// One round. The chosen button is greyed, the player gets 1.5 seconds, and tempval is then
-    /// compared with the pick.
+    /// One round. The chosen button is greyed, the player gets 1.5 seconds, and pressedButton is
+    /// then compared with the pick.
     /// </summary>
     public IEnumerator star()
     {
         // The upper bound is exclusive, so the result is 0, 1 or 2, one value for each button.
-        int st = Random.Range(0, 3);
-        if(st == 0)
+        int litButton = Random.Range(0, 3);
+        if(litButton == 0)
         {
             ColorBlock cc = pt1.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -173,7 +173,7 @@ public class lvl5pt : MonoBehaviour
             pt1.colors = cc;
         }
 
-        if (st == 1)
+        if (litButton == 1)
         {
             ColorBlock cc = pt2.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -181,7 +181,7 @@ public class lvl5pt : MonoBehaviour
             pt2.colors = cc;
         }
 
-        if (st == 2)
+        if (litButton == 2)
         {
             ColorBlock cc = pt3.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -189,7 +189,7 @@ public class lvl5pt : MonoBehaviour
             pt3.colors = cc;
         }
         yield return new WaitForSeconds(1.5f);
-        if (st == tempval)
+        if (litButton == pressedButton)
         {
             click.Play();
             ColorBlock cc1 = pt1.colors;
@@ -230,15 +230,15 @@ public class lvl5pt : MonoBehaviour
         }
         // Reset to a value no button sets, so a press from an earlier round cannot count for the
         // next one.
-        tempval = 3;
+        pressedButton = 3;
         gamemanager.GetComponent<GameManager>().GUIOff();
-        // Short pause between rounds before go tells Update to start the next one.
+        // Short pause between rounds before holdNextRound tells Update to start the next one.
         yield return new WaitForSeconds(0.8f);
         gamemanager.GetComponent<GameManager>().GUIOff();
-        go = false;
+        holdNextRound = false;
     }
 
-    private IEnumerator cc()
+    private IEnumerator swapCameras()
     {
         yield return new WaitForSeconds(4f);
         ptcam1.gameObject.SetActive(true);

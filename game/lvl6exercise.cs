@@ -24,8 +24,8 @@ public class lvl6exercise : MonoBehaviour
     public GameObject playerr;
     public GameObject ptcont;
     private int winstatus;
-    private bool temp1;
-    private bool temp2;
+    private bool firstInterviewPlayed;
+    private bool secondInterviewPlayed;
     public AudioSource click;
     public AudioSource wrong;
     private bool switchoff;
@@ -33,9 +33,9 @@ public class lvl6exercise : MonoBehaviour
     /// <summary>
     /// Last pressed button as 0 to 3. The value 4 set after each round never matches a pick.
     /// </summary>
-    private int tempval = 4;
+    private int pressedButton = 4;
     private int lives = 3;
-    private bool go = true;
+    private bool holdNextRound = true;
     private bool camchange = true;
     void Start()
     {
@@ -73,36 +73,36 @@ public class lvl6exercise : MonoBehaviour
         }
         if (winstatus == 10)
         {
-            if (temp1 == false)
+            if (firstInterviewPlayed == false)
             {
                 gamemanager.GetComponent<GameManager>().lvl2interview(20);
-                temp1 = true;
+                firstInterviewPlayed = true;
             }
         }
 
         if (winstatus == 15)
         {
-            if (temp2 == false)
+            if (secondInterviewPlayed == false)
             {
                 gamemanager.GetComponent<GameManager>().lvl2interview(21);
-                temp2 = true;
+                secondInterviewPlayed = true;
             }
         }
         Livess.text = lives + "";
         points.text = winstatus + "";
-        // Runs one round at a time: go is cleared only at the end of star.
-        if (go == false)
+        // Runs one round at a time: holdNextRound is cleared only at the end of star.
+        if (holdNextRound == false)
         {
             StartCoroutine(star());
             gamemanager.GetComponent<GameManager>().GUIOff();
-            go = true;
+            holdNextRound = true;
         }
 
         if (camchange == false)
         {
             if (lives > 0)
             {
-                StartCoroutine(cc());
+                StartCoroutine(swapCameras());
                 camchange = true;
             }
         }
@@ -134,7 +134,7 @@ public class lvl6exercise : MonoBehaviour
         camchange = false;
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
         yield return new WaitForSeconds(2f);
-        go = false;
+        holdNextRound = false;
         gamemanager.GetComponent<GameManager>().st = true;
     }
 
@@ -143,26 +143,26 @@ public class lvl6exercise : MonoBehaviour
     /// </summary>
     public void but1()
     {
-        tempval = 0;
+        pressedButton = 0;
         playercharacter.GetComponent<Animator>().applyRootMotion = true;
         playercharacter.SetBool("pt1", true);
-        StartCoroutine(ptt());
+        StartCoroutine(undoRootMotion());
     }
     public void but2()
     {
         playercharacter.SetBool("pp2", true);
-        tempval = 1;
+        pressedButton = 1;
     }
     public void but3()
     {
         playercharacter.SetBool("pp3", true);
-        tempval = 2;
+        pressedButton = 2;
     }
 
     public void but4()
     {
         playercharacter.SetBool("pp4", true);
-        tempval = 3;
+        pressedButton = 3;
     }
 
     /// <summary>
@@ -171,8 +171,8 @@ public class lvl6exercise : MonoBehaviour
     /// </summary>
     public IEnumerator star()
     {
-        int st = Random.Range(0, 4);
-        if (st == 0)
+        int litButton = Random.Range(0, 4);
+        if (litButton == 0)
         {
             ColorBlock cc = pt1.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -180,7 +180,7 @@ public class lvl6exercise : MonoBehaviour
             pt1.colors = cc;
         }
 
-        if (st == 1)
+        if (litButton == 1)
         {
             ColorBlock cc = pt2.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -188,7 +188,7 @@ public class lvl6exercise : MonoBehaviour
             pt2.colors = cc;
         }
 
-        if (st == 2)
+        if (litButton == 2)
         {
             ColorBlock cc = pt3.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -196,7 +196,7 @@ public class lvl6exercise : MonoBehaviour
             pt3.colors = cc;
         }
 
-        if (st == 3)
+        if (litButton == 3)
         {
             ColorBlock cc = pt4.colors;
             cc.normalColor = new Color32(75, 75, 75, 255);
@@ -210,7 +210,7 @@ public class lvl6exercise : MonoBehaviour
         playercharacter.SetBool("pp3", false);
         playercharacter.SetBool("pp4", false);
         yield return new WaitForSeconds(1.2f);
-        if (st == tempval)
+        if (litButton == pressedButton)
         {
             click.Play();
             ColorBlock cc1 = pt1.colors;
@@ -256,16 +256,16 @@ public class lvl6exercise : MonoBehaviour
             Debug.Log("loss");
         }
         // Makes sure a late press from this round cannot match the next pick.
-        tempval = 4;
+        pressedButton = 4;
         yield return new WaitForSeconds(1.5f);
-        go = false;
+        holdNextRound = false;
     }
 
     /// <summary>
     /// Swaps the two cameras every 4 seconds. Setting camchange back to false makes Update start it
     /// again.
     /// </summary>
-    private IEnumerator cc()
+    private IEnumerator swapCameras()
     {
         yield return new WaitForSeconds(4f);
         ptcam1.gameObject.SetActive(true);
@@ -280,7 +280,7 @@ public class lvl6exercise : MonoBehaviour
     /// Undoes the root motion from the first button after one second by putting playerr back at its
     /// local origin with zero rotation.
     /// </summary>
-    private IEnumerator ptt()
+    private IEnumerator undoRootMotion()
     {
         yield return new WaitForSeconds(1.0f);
         playercharacter.GetComponent<Animator>().applyRootMotion = false;

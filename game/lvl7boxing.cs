@@ -17,7 +17,7 @@ public class lvl7boxing : MonoBehaviour
     /// Holds the index of the last button pressed, 0 to 3. It is set to 4 after every cycle, and 4
     /// never matches a flagged index, so a cycle with no press counts as a miss.
     /// </summary>
-    private int tempval = 4;
+    private int pressedButton = 4;
     public Camera ptcam1;
     public Camera ptcam2;
     public Button pt1;
@@ -29,8 +29,8 @@ public class lvl7boxing : MonoBehaviour
     public GameObject ptcont;
     private int winstatus;
     private int lives=3;
-    private bool temp1;
-    private bool temp2;
+    private bool firstInterviewPlayed;
+    private bool secondInterviewPlayed;
     public AudioSource click;
     public AudioSource wrong;
     private bool switchoff;
@@ -68,33 +68,33 @@ public class lvl7boxing : MonoBehaviour
         {
             gamemanager.GetComponent<GameManager>().GUIOff();
         }
-        // temp1 and temp2 make each interview line fire once, even though winstatus stays at 15 or
+        // These flags make each interview line fire once, even though winstatus stays at 15 or
         // 22 across many frames.
-        if(winstatus==15 && temp1 ==false)
+        if(winstatus==15 && firstInterviewPlayed ==false)
         {
             gamemanager.GetComponent<GameManager>().lvl2interview(20);
-            temp1 = true;
+            firstInterviewPlayed = true;
         }
-        if (winstatus == 22 && temp2 == false)
+        if (winstatus == 22 && secondInterviewPlayed == false)
         {
             gamemanager.GetComponent<GameManager>().lvl2interview(21);
-            temp2 = true;
+            secondInterviewPlayed = true;
         }
         Livess.text = lives.ToString();
         points.text = winstatus.ToString();
-        // go is false only when a cycle has finished, so at most one star() runs at a time. It
-        // starts true, so no cycle runs until exercise() clears it.
-        if(go == false)
+        // holdNextRound is false only when a cycle has finished, so at most one star() runs at a
+        // time. It starts true, so no cycle runs until exercise() clears it.
+        if(holdNextRound == false)
         {
             StartCoroutine(star());
             gamemanager.GetComponent<GameManager>().GUIOff();
-                go = true;
+                holdNextRound = true;
         }
         // The camera swap starts when camchange is false, which happens after exercise() clears it
-        // or after cc() finishes. This repeats as an 8-second loop until the round ends.
+        // or after swapCameras() finishes. This repeats as an 8-second loop until the round ends.
         if(camchange == false && lives > 0)
         {
-            StartCoroutine(cc());
+            StartCoroutine(swapCameras());
             camchange = true;
         }
 
@@ -126,63 +126,63 @@ public class lvl7boxing : MonoBehaviour
         camchange = false;
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
         yield return new WaitForSeconds(2f);
-        go = false;
+        holdNextRound = false;
         gamemanager.GetComponent<GameManager>().st = true;
     }
     /// <summary>
-    /// Buttons map to indices as pt1 = 0 for the kick, pt2 = 1, pt3 = 2 and pt4 = 3, matching g in
-    /// star().
+    /// Buttons map to indices as pt1 = 0 for the kick, pt2 = 1, pt3 = 2 and pt4 = 3, matching
+    /// litButton in star().
     /// </summary>
     public void but1()
     {
-        tempval = 0;
+        pressedButton = 0;
         playercharacter.SetBool("kick1", true);
     }
     public void but2()
     {
-        tempval = 1;
+        pressedButton = 1;
         playercharacter.SetBool("punch2", true);
     }
     public void but3()
     {
-        tempval = 2;
+        pressedButton = 2;
         playercharacter.SetBool("punch3", true);
     }
     public void but4()
     {
-        tempval = 3;
+        pressedButton = 3;
         playercharacter.SetBool("punch1", true);
     }
-    bool go = true;
+    bool holdNextRound = true;
     /// <summary>
     /// One cycle: darken the flagged button, allow 1 s for input, score it, reset all buttons to
-    /// white, then pause 1.5 s before go lets Update start the next cycle.
+    /// white, then pause 1.5 s before holdNextRound lets Update start the next cycle.
     /// </summary>
     public IEnumerator star()
     {
-        int g = Random.Range(0, 4);
-        if (g == 0)
+        int litButton = Random.Range(0, 4);
+        if (litButton == 0)
         {
             var a = pt1.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt1.colors = a;
         }
-        if (g == 1)
+        if (litButton == 1)
         {
             var a = pt2.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt2.colors = a;
         }
-        if (g == 2)
+        if (litButton == 2)
         {
             var a = pt3.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt3.colors = a;
         }
-        if (g == 3)
+        if (litButton == 3)
         {
             var a = pt4.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
@@ -197,7 +197,7 @@ public class lvl7boxing : MonoBehaviour
         playercharacter.SetBool("punch3", false);
         playercharacter.SetBool("kick1", false);
         yield return new WaitForSeconds(1f);
-        if (g == tempval)
+        if (litButton == pressedButton)
         {
             click.Play();
             var a = pt1.colors;
@@ -243,13 +243,14 @@ public class lvl7boxing : MonoBehaviour
             pt4.colors = d;
             Debug.Log("loss");
         }
-        // Clearing tempval means a press is counted only within the cycle in which it was made.
-        tempval=4;
+        // Clearing pressedButton means a press is counted only within the cycle in which it was
+        // made.
+        pressedButton=4;
         gamemanager.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1.5f);
         gamemanager.GetComponent<GameManager>().GUIOff();
 
-        go = false;
+        holdNextRound = false;
     }
 
 
@@ -258,7 +259,7 @@ public class lvl7boxing : MonoBehaviour
     /// Shows ptcam1 after 4 s and ptcam2 after a further 4 s. It then clears camchange so Update
     /// starts the next swap.
     /// </summary>
-    private IEnumerator cc()
+    private IEnumerator swapCameras()
     {
         yield return new WaitForSeconds(4f);
         ptcam1.gameObject.SetActive(true);

@@ -34,8 +34,8 @@ public class lvl8shooting : MonoBehaviour
     private int lifee;
     public Text points;
     private int point;
-    bool go = false;
-    private bool go1;
+    bool targetPending = false;
+    private bool targetsOn;
     private bool switchoff;
 
 
@@ -114,15 +114,15 @@ public class lvl8shooting : MonoBehaviour
         }
 
 
-        if (go1)
+        if (targetsOn)
         {
             gamemanager.GetComponent<GameManager>().GUIOff();
-            // A new target is scheduled only when none is flagged and no rando() is pending. As a
-            // result, exactly one target is live at a time.
-            if (!target1 && !target2 && !target3 && !target4 && !go)
+            // A new target is scheduled only when none is flagged and no flagTarget() is
+            // pending. As a result, exactly one target is live at a time.
+            if (!target1 && !target2 && !target3 && !target4 && !targetPending)
             {
-                StartCoroutine(rando());
-                go = true;
+                StartCoroutine(flagTarget());
+                targetPending = true;
             }
         }
     }
@@ -156,7 +156,7 @@ public class lvl8shooting : MonoBehaviour
         shootingcam.gameObject.SetActive(true);
         playa.GetComponent<touchhandler>().enabled = true;
         shoott.SetActive(true);
-        go1 = true;
+        targetsOn = true;
         yield return new WaitForSeconds(1);
         gamemanager.GetComponent<GameManager>().timer = 70;
         playa.GetComponent<Animator>().enabled = false;
@@ -168,28 +168,28 @@ public class lvl8shooting : MonoBehaviour
     /// The target is picked before the 1.5 s delay, so each spawn comes 1.5 s after the previous
     /// target was cleared.
     /// </summary>
-    private IEnumerator rando()
+    private IEnumerator flagTarget()
     {
-        int r = Random.Range(0, 4);
+        int target = Random.Range(0, 4);
         yield return new WaitForSeconds(1.5f);
         
-        if (r == 0)
+        if (target == 0)
         {
             target1 = true;
         }
-        if (r == 1)
+        if (target == 1)
         {
             target2 = true;
         }
-        if (r == 2)
+        if (target == 2)
         {
             target3 = true;
         }
-        if (r == 3)
+        if (target == 3)
         {
             target4 = true;
         }
-        r = 4;
-        go = false;
+        target = 4;
+        targetPending = false;
     }
 }

@@ -16,7 +16,7 @@ public class lvl9boxing : MonoBehaviour
     /// Holds the index of the last button pressed, 0 to 3. It is set to 4 after every cycle, so an
     /// unpressed cycle counts as a miss.
     /// </summary>
-    private int tempval = 4;
+    private int pressedButton = 4;
     public Camera ptcam1;
     public Camera ptcam2;
     public Button pt1;
@@ -28,8 +28,8 @@ public class lvl9boxing : MonoBehaviour
     public GameObject ptcont;
     private int winstatus;
     private int lives = 3;
-    private bool temp1;
-    private bool temp2;
+    private bool firstInterviewPlayed;
+    private bool secondInterviewPlayed;
     public AudioSource click;
     public AudioSource wrong;
     private bool switchoff;
@@ -67,31 +67,31 @@ public class lvl9boxing : MonoBehaviour
         {
             gamemanager.GetComponent<GameManager>().GUIOff();
         }
-        // temp1 and temp2 keep each interview line to a single trigger while winstatus sits at 15
+        // These flags keep each interview line to a single trigger while winstatus sits at 15
         // or 22.
-        if (winstatus == 15 && temp1 == false)
+        if (winstatus == 15 && firstInterviewPlayed == false)
         {
             gamemanager.GetComponent<GameManager>().lvl2interview(20);
-            temp1 = true;
+            firstInterviewPlayed = true;
         }
-        if (winstatus == 22 && temp2 == false)
+        if (winstatus == 22 && secondInterviewPlayed == false)
         {
             gamemanager.GetComponent<GameManager>().lvl2interview(21);
-            temp2 = true;
+            secondInterviewPlayed = true;
         }
         Livess.text = lives.ToString();
         points.text = winstatus.ToString();
-        // go is false only between cycles, so at most one star() runs at a time. Its initial true
-        // holds cycles back until exercise() ends.
-        if (go == false)
+        // holdNextRound is false only between cycles, so at most one star() runs at a time. Its
+        // initial true holds cycles back until exercise() ends.
+        if (holdNextRound == false)
         {
             StartCoroutine(star());
             gamemanager.GetComponent<GameManager>().GUIOff();
-            go = true;
+            holdNextRound = true;
         }
         if (camchange == false && lives > 0)
         {
-            StartCoroutine(cc());
+            StartCoroutine(swapCameras());
             camchange = true;
         }
     }
@@ -118,59 +118,59 @@ public class lvl9boxing : MonoBehaviour
         camchange = false;
         player.transform.rotation = Quaternion.Euler(0, 90, 0);
         yield return new WaitForSeconds(2f);
-        go = false;
+        holdNextRound = false;
         gamemanager.GetComponent<GameManager>().st = true;
     }
     public void but1()
     {
-        tempval = 0;
+        pressedButton = 0;
         playercharacter.SetBool("kick1", true);
     }
     public void but2()
     {
-        tempval = 1;
+        pressedButton = 1;
         playercharacter.SetBool("punch2", true);
     }
     public void but3()
     {
-        tempval = 2;
+        pressedButton = 2;
         playercharacter.SetBool("punch3", true);
     }
     public void but4()
     {
-        tempval = 3;
+        pressedButton = 3;
         playercharacter.SetBool("punch1", true);
     }
-    bool go = true;
+    bool holdNextRound = true;
     /// <summary>
     /// One cycle: flag a button, allow 0.8 s for input, score it, reset the colours, then pause 1.5
     /// s.
     /// </summary>
     public IEnumerator star()
     {
-        int g = Random.Range(0, 4);
-        if (g == 0)
+        int litButton = Random.Range(0, 4);
+        if (litButton == 0)
         {
             var a = pt1.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt1.colors = a;
         }
-        if (g == 1)
+        if (litButton == 1)
         {
             var a = pt2.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt2.colors = a;
         }
-        if (g == 2)
+        if (litButton == 2)
         {
             var a = pt3.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
             a.highlightedColor = new Color32(75, 75, 75, 255);
             pt3.colors = a;
         }
-        if (g == 3)
+        if (litButton == 3)
         {
             var a = pt4.colors;
             a.normalColor = new Color32(75, 75, 75, 255);
@@ -185,7 +185,7 @@ public class lvl9boxing : MonoBehaviour
         playercharacter.SetBool("punch3", false);
         playercharacter.SetBool("kick1", false);
         yield return new WaitForSeconds(0.8f);
-        if (g == tempval)
+        if (litButton == pressedButton)
         {
             click.Play();
             var a = pt1.colors;
@@ -231,11 +231,11 @@ public class lvl9boxing : MonoBehaviour
             pt4.colors = d;
             Debug.Log("loss");
         }
-        // Clearing tempval makes a press count only within its own cycle.
-        tempval = 4;
+        // Clearing pressedButton makes a press count only within its own cycle.
+        pressedButton = 4;
         yield return new WaitForSeconds(1.5f);
 
-        go = false;
+        holdNextRound = false;
     }
 
 
@@ -243,7 +243,7 @@ public class lvl9boxing : MonoBehaviour
     /// <summary>
     /// Alternates cameras at 4 s and 8 s, then clears camchange to trigger the next swap.
     /// </summary>
-    private IEnumerator cc()
+    private IEnumerator swapCameras()
     {
         yield return new WaitForSeconds(4f);
         ptcam1.gameObject.SetActive(true);

@@ -21,11 +21,11 @@ public class showText : MonoBehaviour
         statement = Result.text;
         Result.text = string.Empty;
 
-        StartCoroutine(wait());
+        StartCoroutine(typeOut());
     }
 
 
-    IEnumerator wait()
+    IEnumerator typeOut()
     {
         foreach (char c in statement)
         {
