@@ -58,12 +58,12 @@ public class Person : MonoBehaviour
     {
         if (other.gameObject.CompareTag("sit"))
         {
-            GM.temp = (other.gameObject);
+            GM.temp = other.gameObject;
            
         }
         if (other.gameObject.CompareTag("SitOnBike"))
         {
-            GM.temp = (other.gameObject);
+            GM.temp = other.gameObject;
         }
     }
 
@@ -181,24 +181,24 @@ public class Person : MonoBehaviour
 
                 else if (checkpointnumber == 1)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(1);
+                    GM.lvl2interview(1);
                 }
 
                 else if (checkpointnumber == 2)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                     GM.timer += 5;
                 }
 
                 else if (checkpointnumber == 3)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(3);
+                    GM.lvl2interview(3);
                     GM.timer += 5;
                 }
 
                 else if (checkpointnumber == 4)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(4);
+                    GM.lvl2interview(4);
                 }
                 // Any hit past the handled numbers only increments the counter.
                 checkpointnumber++;
@@ -212,24 +212,24 @@ public class Person : MonoBehaviour
 
                 else if (checkpointnumber == 1)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(1);
+                    GM.lvl2interview(1);
                 }
 
                 else if (checkpointnumber == 2)
                 {
                     GM.timer += 5;
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
 
                 else if (checkpointnumber == 3)
                 {
                     GM.timer += 5;
-                    GM.GetComponent<GameManager>().lvl2interview(3);
+                    GM.lvl2interview(3);
                 }
 
                 else if (checkpointnumber == 4)
                 {
-                    GM.GetComponent<GameManager>().lvl2interview(4);
+                    GM.lvl2interview(4);
                 }
                 checkpointnumber++;
             }
@@ -250,7 +250,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, 90, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 checkpointnumber++;
             }
@@ -269,7 +269,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, -90, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 checkpointnumber++;
             }
@@ -288,7 +288,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, -90, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 checkpointnumber++;
             }
@@ -306,7 +306,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, 0, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 checkpointnumber++;
             }
@@ -325,7 +325,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, -90, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 checkpointnumber++;
             }
@@ -344,7 +344,7 @@ public class Person : MonoBehaviour
                 else if (checkpointnumber == 2)
                 {
                     player.transform.rotation = Quaternion.Euler(0, 90, 0);
-                    GM.GetComponent<GameManager>().lvl2interview(2);
+                    GM.lvl2interview(2);
                 }
                 else if (checkpointnumber == 3)
                 {
@@ -394,8 +394,8 @@ public class Person : MonoBehaviour
             anim.SetBool("walk", false);
             anim.SetBool("run", false);
             GM.JoyStick.SetActive(false);
-            GM.GetComponent<GameManager>().GUIOff();
-            GM.GetComponent<GameManager>().st = true;
+            GM.GUIOff();
+            GM.st = true;
             StartCoroutine(LevelUp());
         }
     }

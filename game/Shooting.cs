@@ -20,12 +20,12 @@ public class Shooting : MonoBehaviour
     }
     private void Fire()
     {
-        GameObject bulletManager = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
-        GameObject muzzleManager = Instantiate(muzzle, transform.position, transform.rotation) as GameObject;
-        Rigidbody rigidBody = bulletManager.GetComponent<Rigidbody>();
+        GameObject firedBullet = Instantiate(bullet, transform.position, transform.rotation);
+        Instantiate(muzzle, transform.position, transform.rotation);
+        Rigidbody rigidBody = firedBullet.GetComponent<Rigidbody>();
         rigidBody.AddForce(rigidBody.transform.forward * bulletSpeed);
         // Bullets are removed after 2 s whether they hit or not, so missed shots don't pile up.
-        Destroy(bulletManager, 2.0f);
+        Destroy(firedBullet, 2.0f);
         bulletAudio.Play();
 
     }

@@ -43,8 +43,7 @@ public class lvl3race : MonoBehaviour
         // switch below happen out of view.
         gamemanager.GetComponent<GameManager>().lvl2interview(10);
         player.transform.rotation = Quaternion.Euler(0, -90, 0);
-        Vector3 pos = new Vector3(171.94f, 12.76f, 307);
-        player.transform.position = pos;
+        player.transform.position = new Vector3(171.94f, 12.76f, 307);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         sitting.gameObject.SetActive(true);
         yield return new WaitForSeconds(0.7f);

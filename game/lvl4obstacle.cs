@@ -38,8 +38,7 @@ public class lvl4obstacle : MonoBehaviour
         // returns.
         obstacles.SetActive(true);
         player.transform.rotation = Quaternion.Euler(0, -90, 0);
-        Vector3 pos = new Vector3(173, 12.8f, 307);
-        player.transform.position = pos;
+        player.transform.position = new Vector3(173, 12.8f, 307);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         sitting.gameObject.SetActive(true);
         yield return new WaitForSeconds(2f);

@@ -144,7 +144,7 @@ public class lvl6exercise : MonoBehaviour
     public void but1()
     {
         pressedButton = 0;
-        playercharacter.GetComponent<Animator>().applyRootMotion = true;
+        playercharacter.applyRootMotion = true;
         playercharacter.SetBool("pt1", true);
         StartCoroutine(undoRootMotion());
     }
@@ -283,10 +283,9 @@ public class lvl6exercise : MonoBehaviour
     private IEnumerator undoRootMotion()
     {
         yield return new WaitForSeconds(1.0f);
-        playercharacter.GetComponent<Animator>().applyRootMotion = false;
+        playercharacter.applyRootMotion = false;
         playerr.transform.localRotation = Quaternion.Euler(0, 0, 0);
-        Vector3 step = new Vector3(0, 0, 0);
-        playerr.transform.localPosition = step;
+        playerr.transform.localPosition = new Vector3(0, 0, 0);
     }
 
 }

@@ -70,8 +70,7 @@ public class touchhandler : MonoBehaviour
                     roty = 50;
                 }
 
-                Vector3 finalrot = new Vector3(rotx, roty, 0);
-                cam.transform.eulerAngles = finalrot;
+                cam.transform.eulerAngles = new Vector3(rotx, roty, 0);
 
             }
 

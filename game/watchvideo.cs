@@ -13,7 +13,7 @@ public class watchvideo : MonoBehaviour {
         ConsoliAds.Instance.LoadRewarded(0);
         // The level reward is given only from this static completion event, not from watchVideo
         // itself.
-        ConsoliAds.onRewardedVideoAdCompletedEvent += new System.Action(onRewardedVideoCompleted);
+        ConsoliAds.onRewardedVideoAdCompletedEvent += onRewardedVideoCompleted;
     }
 
     // Update is called once per frame
