@@ -305,7 +305,7 @@ public class Person : MonoBehaviour
                 }
                 else if (checkpointnumber == 2)
                 {
-                    player.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    player.transform.rotation = Quaternion.identity;
                     GM.lvl2interview(2);
                 }
                 checkpointnumber++;

@@ -134,11 +134,11 @@ public class lvl5pt : MonoBehaviour
         gamemanager.GetComponent<GameManager>().GUIOff();
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         ptcam1.gameObject.SetActive(true);
-        player.transform.rotation = Quaternion.Euler(0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         gamemanager.GetComponent<GameManager>().lvl2interview(10);
         yield return new WaitForSeconds(8f);
         camchange = false;
-        player.transform.rotation = Quaternion.Euler(0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         yield return new WaitForSeconds(2f);
         holdNextRound = false;
         gamemanager.GetComponent<GameManager>().st = true;

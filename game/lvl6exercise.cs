@@ -284,8 +284,8 @@ public class lvl6exercise : MonoBehaviour
     {
         yield return new WaitForSeconds(1.0f);
         playercharacter.applyRootMotion = false;
-        playerr.transform.localRotation = Quaternion.Euler(0, 0, 0);
-        playerr.transform.localPosition = new Vector3(0, 0, 0);
+        playerr.transform.localRotation = Quaternion.identity;
+        playerr.transform.localPosition = Vector3.zero;
     }
 
 }

@@ -145,7 +145,7 @@ public class lvl8shooting : MonoBehaviour
         gamemanager.GetComponent<GameManager>().ImageFade();
         yield return new WaitForSeconds(1f);
         gamemanager.GetComponent<GameManager>().GUIOff();
-        player.transform.rotation = Quaternion.Euler(0, 0, 0);
+        player.transform.rotation = Quaternion.identity;
         gamemanager.GetComponent<GameManager>().lvl2interview(10);
         gun.SetActive(true);
         character.SetBool("rifle", true);
